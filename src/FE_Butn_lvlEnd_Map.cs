@@ -13,4 +13,12 @@ public class FE_Butn_lvlEnd_Map : UnityEngine.MonoBehaviour
         mapCam = UnityEngine.GameObject.Find("Map Camera");
         roboRing = UnityEngine.GameObject.Find("RoboRing");
     }
+    
+    /// <summary>
+    /// Hides the pause menu so the map camera is in view; the pause button resumes.
+    /// </summary>
+    public virtual void OnClick()
+    {
+        menuPause.SetActive(false);
+    }
 }

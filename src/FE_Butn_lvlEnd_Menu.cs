@@ -9,12 +9,14 @@ public class FE_Butn_lvlEnd_Menu : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        // Finds the first object tagged Player. OnClick does nothing except yield once.
+        // Finds the first object tagged Player.
         robot = UnityEngine.GameObject.FindWithTag("Player");
     }
     
     public virtual System.Collections.IEnumerator OnClick()
     {
         yield return new WaitForSeconds(0);
+        Time.timeScale = 1;
+        Application.LoadLevel(lvlLoad);
     }
 }

@@ -24,4 +24,14 @@ public class FE_IG_PauseBut : UnityEngine.MonoBehaviour
         roboRing = UnityEngine.GameObject.Find("RoboRing");
         robot = UnityEngine.GameObject.Find("robot");
     }
+    
+    /// <summary>
+    /// Each click toggles the pause: time stops and the pause menu shows, or both come back.
+    /// </summary>
+    public virtual void OnClick()
+    {
+        pauseActive = !pauseActive;
+        UnityEngine.Time.timeScale = pauseActive ? 0 : 1;
+        menuPause.SetActive(pauseActive);
+    }
 }

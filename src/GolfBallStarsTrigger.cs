@@ -20,6 +20,16 @@ public class GolfBallStarsTrigger : MonoBehaviour
         }
     }
 
+    public void OnTriggerEnter(Collider golfBallColl)
+    {
+        // Only the golf ball dropping into the hole reveals the stars.
+        if (golfBallColl.GetComponent(typeof(GolfBall)))
+        {
+            AudioSource.PlayClipAtPoint(golfHoleAudio, transform.position, 1);
+            StarReveal();
+        }
+    }
+
     public void StarReveal()
     {
         i = 0;

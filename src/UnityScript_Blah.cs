@@ -116,6 +116,13 @@ public class FE_LoadWorldButton : MonoBehaviour
 		musicManage = GameObject.Find("MusicManager");
 	}
 
+	public virtual void OnClick()
+	{
+		StartCoroutine(((MusicManager)musicManage.GetComponent(typeof(MusicManager))).FadeAudio(0.5f, Fade.Out));
+		((MusicManager)musicManage.GetComponent(typeof(MusicManager))).musicNum = levelMusic;
+		StartCoroutine(LoadWorldGUI());
+	}
+
 	public virtual IEnumerator LoadWorldGUI()
 	{
 		yield return new WaitForSeconds((float)2);
@@ -134,6 +141,11 @@ public class FE_LoadWorldMap : MonoBehaviour
 	public virtual void Start()
 	{
 		musicManage = GameObject.Find("MusicManager");
+	}
+
+	public virtual void OnClick()
+	{
+		StartCoroutine(LoadWorldGUI());
 	}
 
 	public virtual IEnumerator LoadWorldGUI()
@@ -734,6 +746,7 @@ public class FE_lvlActiveButtonLoadLvl : MonoBehaviour
 	public virtual IEnumerator OnClick()
 	{
 		yield return new WaitForSeconds(0.4f);
+		Application.LoadLevel(levelNameString + levelNumberBut);
 	}
 }
 
