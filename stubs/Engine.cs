@@ -74,11 +74,7 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = deltaTime * Time.timeScale;
             time += Time.deltaTime;
-            foreach (MonoBehaviour mb in Behaviours(false))
-            {
-                mb.started = true;
-                Call(mb, "Start", null, false);
-            }
+            StartNew();
             if (Time.deltaTime > 0)
             {
                 Broadcast("FixedUpdate");
@@ -86,6 +82,7 @@ namespace UnityEngine
             }
             Broadcast("Update");
             RunRoutines();
+            StartNew();
             foreach (Animation a in Live<Animation>()) a.Advance(Time.deltaTime);
             foreach (AudioSource s in Live<AudioSource>()) s.Advance(deltaTime);
             Broadcast("LateUpdate");
@@ -105,6 +102,16 @@ namespace UnityEngine
                     if (g.transform.parent == null && !g.kept) Remove(g);
             }
             Input.EndFrame();
+        }
+
+        /// <summary>Start for the behaviours that have not started, before their first Update or LateUpdate.</summary>
+        static void StartNew()
+        {
+            foreach (MonoBehaviour mb in Behaviours(false))
+            {
+                mb.started = true;
+                Call(mb, "Start", null, false);
+            }
         }
 
         static List<MonoBehaviour> Behaviours(bool started)
