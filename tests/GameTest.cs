@@ -79,6 +79,14 @@ public abstract class GameTest
 
     protected static AudioClip Clip(string name, float length = 1) { return new AudioClip { name = name, length = length }; }
 
+    /// <summary>An inactive prefab holding a particle system.</summary>
+    protected static ParticleSystem Particles(string name) { return Obj(name, typeof(ParticleSystem)).GetComponent<ParticleSystem>(); }
+
+    protected static void Hit(Component target, GameObject other, Vector3 relativeVelocity = default(Vector3), params Vector3[] contacts)
+    {
+        target.gameObject.SendMessage("OnCollisionEnter", new Collision(other, relativeVelocity, contacts));
+    }
+
     protected static int Count(string prefix) { return Engine.log.Count(l => l.StartsWith(prefix)); }
 
     /// <summary>An active object whose Animation holds clips of the given names, each 0.5 s long; the first is its default.</summary>

@@ -97,7 +97,7 @@ public class LevelTests : GameTest
         Movement m = Robot();
         var star = Make<coinScript>(StarAt(new Vector3(3, 0, 0)), c =>
         {
-            c.starCollect = Obj("StarPS", typeof(ParticleSystem)).GetComponent<ParticleSystem>();
+            c.starCollect = Particles("StarPS");
             c.starCollStartAudio = Clip("swoosh");
             c.starCollAudio = Clip("collect");
         });
@@ -144,7 +144,7 @@ public class LevelTests : GameTest
         var open = Make<chestOpen>(chest, c =>
         {
             c.gem = gem;
-            c.particleAppear = Obj("Sparkle", typeof(ParticleSystem)).GetComponent<ParticleSystem>();
+            c.particleAppear = Particles("Sparkle");
             c.chestOpenAudio = Clip("chest");
             c.gemNumber = 2;
         });
