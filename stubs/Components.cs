@@ -123,7 +123,6 @@ namespace UnityEngine
             }
             if (inside) return false;
             hitInfo.distance = near;
-            hitInfo.point = ray.origin + ray.direction * near;
             hitInfo.collider = this;
             return true;
         }

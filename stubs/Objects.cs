@@ -36,13 +36,6 @@ namespace UnityEngine
             go.kept = true;
         }
 
-        public static Object Instantiate(Object original)
-        {
-            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
-            if (source == null) throw new ArgumentException("The Object you want to instantiate is null.");
-            return Instantiate(original, source.transform.position, source.transform.rotation);
-        }
-
         /// <summary>Clones the object with its components, their field values and its children.</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
@@ -275,8 +268,8 @@ namespace UnityEngine
             set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
         }
 
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
+        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } }
 
         public void Translate(Vector3 translation) { position += rotation * translation; }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
