@@ -148,8 +148,10 @@ namespace UnityEngine
         public Component AddComponent(string className)
         {
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-                foreach (Type t in a.GetTypes())
-                    if (t.Name == className && t.IsSubclassOf(typeof(Component))) return AddComponent(t);
+            {
+                Type t = a.GetType(className);
+                if (t != null && t.IsSubclassOf(typeof(Component))) return AddComponent(t);
+            }
             Debug.Log("Can't add component because class '" + className + "' doesn't exist!");
             return null;
         }
