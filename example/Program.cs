@@ -15,4 +15,3 @@ boot.AddComponent<JustLoadTitleScreen>().titleFG = titleFG;
 boot.SetActive(true);
 
 while (Application.loadedLevelName != "FE_Title") Engine.Frame(1 / 30f);
-Engine.Frame(1 / 30f);

@@ -96,8 +96,7 @@ public class FrontEndTests : GameTest
         Assert.Contains(GUI.drawn, d => d.text == "Stars: 1 / 4");
         Assert.Equal(1024 * 0.2f - 64, Assert.Single(GUI.drawn, d => d.text == "star").rect.x);
 
-        GUI.Click(new Vector2(1024 * 0.4f, 20));
-        Engine.Frame(0.1f);
+        ClickGui(1024 * 0.4f, 20);
         Assert.Equal("BRIROVEL_World1_Level2", Application.loadedLevelName);
         Assert.True(GameObject.Find("MusicStarter(Clone)"));
     }
@@ -140,8 +139,7 @@ public class FrontEndTests : GameTest
     [Fact]
     public void J7_ResetSaveDataClearsTheWorldOfItsSceneAndReloads()
     {
-        Application.LoadLevel("FE_LevelChoose2NGUI");
-        Engine.Frame(0.1f);
+        Enter("FE_LevelChoose2NGUI");
         for (int i = 0; i < 73; i++)
         {
             sceneManager.starsCollLevel[i] = sceneManager.prevBestCollStars[i] = 2;
@@ -223,21 +221,17 @@ public class FrontEndTests : GameTest
     {
         for (int i = 0; i < 73; i++) { sceneManager.starsCollLevel[i] = 1; sceneManager.lvlActivated[i] = true; }
         Make<FE_LevelLoaderManager>("Loader");
-        GUI.Click(new Vector2(1000, 750));
-        Engine.Frame(0.1f);
+        ClickGui(1000, 750);
         Assert.All(sceneManager.starsCollLevel, s => Assert.Equal(0, s));
         Assert.Equal(new[] { false, true, false }, PlayerPrefsX.GetBoolArray("lvlActivated", true, 73).Take(3));
-        GUI.Click(new Vector2(1000, 384));
-        Engine.Frame(0.1f);
+        ClickGui(1000, 384);
         Assert.Equal("FE_LevelChoose2", Application.loadedLevelName);
 
         Make<FE_LevelLoaderManager>("Loader");
-        GUI.Click(new Vector2(520, 750));
-        Engine.Frame(0.1f);
+        ClickGui(520, 750);
         Assert.Equal("FE_LevelChooseNGUI", Application.loadedLevelName);
         var loader = Make<FE_LevelLoaderManager>("Loader");
-        GUI.Click(new Vector2(10, 750));
-        Engine.Frame(0.1f);
+        ClickGui(10, 750);
         Assert.Equal(1, Count("Quit"));
         Object.Destroy(loader.gameObject);
 
@@ -246,15 +240,12 @@ public class FrontEndTests : GameTest
         Engine.Frame(0.1f);
         Assert.Contains(GUI.drawn, d => d.text == "Stars: 15 / 15");
         Assert.Equal(1024 * 0.4f - 64, Assert.Single(GUI.drawn, d => d.text == "star").rect.x);
-        GUI.Click(new Vector2(1000, 750));
-        Engine.Frame(0.1f);
+        ClickGui(1000, 750);
         Assert.Equal(0, PlayerPrefsX.GetIntArray("StarsCollLevel", 9, 73)[22]);
-        GUI.Click(new Vector2(1024 * 0.8f, 20));
-        Engine.Frame(0.1f);
+        ClickGui(1024 * 0.8f, 20);
         Assert.Equal("AEJ_World1_Level24", Application.loadedLevelName);
         Make<FE_LevelLoaderManager2>("Loader2");
-        GUI.Click(new Vector2(10, 384));
-        Engine.Frame(0.1f);
+        ClickGui(10, 384);
         Assert.Equal("FE_LevelChoose", Application.loadedLevelName);
     }
 
@@ -305,8 +296,7 @@ public class FrontEndTests : GameTest
     [Fact]
     public void SaveToolsOpenAllResetAllAndTitleResetsWorldOne()
     {
-        Application.LoadLevel("FE_LevelChoose1NGUI");
-        Engine.Frame(0.1f);
+        Enter("FE_LevelChoose1NGUI");
         var open = Make<FE_debugOpenAllLevels>("Open");
         Engine.Frame(0.1f);
         open.gameObject.SendMessage("OnClick");
@@ -314,8 +304,7 @@ public class FrontEndTests : GameTest
         Assert.Equal(2, Count("LoadLevel FE_LevelChoose1NGUI"));
 
         for (int i = 0; i < 73; i++) sceneManager.starsCollLevel[i] = 2;
-        Application.LoadLevel("FE_Title");
-        Engine.Frame(0.1f);
+        Enter("FE_Title");
         var reset = Make<FE_debugResetSaveData>("Reset");
         Engine.Frame(0.1f);
         reset.gameObject.SendMessage("OnClick");

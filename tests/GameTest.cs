@@ -72,6 +72,13 @@ public abstract class GameTest
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }
 
+    /// <summary>Loads a scene and lets the load take effect, as entering it would.</summary>
+    protected static void Enter(int level) { Application.LoadLevel(level); Engine.Frame(0.1f); }
+    protected static void Enter(string level) { Application.LoadLevel(level); Engine.Frame(0.1f); }
+
+    /// <summary>Clicks the point for the next OnGUI pass and runs that frame.</summary>
+    protected static void ClickGui(float x, float y) { GUI.Click(new Vector2(x, y)); Engine.Frame(0.1f); }
+
     protected static void Run(float seconds, float dt = 0.05f)
     {
         for (float t = 0; t < seconds - 1e-4f; t += dt) Engine.Frame(dt);

@@ -9,8 +9,7 @@ public class HazardTests : GameTest
     [Fact]
     public void J17_SawKillsTheRobotAndTheLevelReloadsWithTheEndRotate()
     {
-        Application.LoadLevel(6);
-        Engine.Frame(0.1f);
+        Enter(6);
         Movement m = Robot(new Vector3(2, 3, 0));
         var saw = Make<circularSaw>("circularSawStatic", s => { s.playerDeathPS = Obj("Death"); s.playerDeathBitsPS = Obj("Bits"); });
         Hit(saw, m.gameObject);

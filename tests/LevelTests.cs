@@ -167,8 +167,7 @@ public class LevelTests : GameTest
     [Fact]
     public void J15_EndPlatformClearsTheLevelAndTheNextOneUnlocks()
     {
-        Application.LoadLevel(4);
-        Engine.Frame(0.1f);
+        Enter(4);
         Movement m = Robot(new Vector3(3, 1, 0));
         GameObject hud = new GameObject("HUD") { tag = "IGgui" };
         var end = Make<endPlatformScript>("PlatformEnd", e => { e.endPoof = Obj("Poof"); e.levelEndAudio = Clip("fanfare"); }, typeof(AudioSource));
@@ -193,8 +192,7 @@ public class LevelTests : GameTest
     [Fact]
     public void J16_ReplayRestoresTimeGravityAndVolumeAndReloads()
     {
-        Application.LoadLevel(7);
-        Engine.Frame(0.1f);
+        Enter(7);
         Time.timeScale = 0;
         Physics.gravity = Vector3.zero;
         AudioListener.volume = 0.2f;
@@ -304,8 +302,7 @@ public class LevelTests : GameTest
     [Fact]
     public void HudLabelsShowTheLevelItsTotalAndTheGuiBoxes()
     {
-        Application.LoadLevel(5);
-        Engine.Frame(0.1f);
+        Enter(5);
         sceneManager.totalLvlStars[5] = 10;
         sceneManager.prevBestCollStars[5] = 4;
         sceneManager.totalStarsCollected = 30;
@@ -365,8 +362,7 @@ public class LevelTests : GameTest
     [Fact]
     public void ClearedLevelAddsOnlyTheGainSavesItAndUnlocksNothingPastTheLast()
     {
-        Application.LoadLevel(4);
-        Engine.Frame(0.1f);
+        Enter(4);
         sceneManager.prevBestCollStars[4] = 2;
         sceneManager.totalStarsCollected = 10;
         sceneManager.starsCollected = 5;
@@ -379,8 +375,7 @@ public class LevelTests : GameTest
         Assert.Equal(13, sceneManager.totalStarsCollected);
         Assert.Equal(5, sceneManager.prevBestCollStars[4]);
 
-        Application.LoadLevel(72);
-        Engine.Frame(0.1f);
+        Enter(72);
         sceneManager.starsCollected = 0;
         Make<FE_LevelClearedManager>("Cleared");
         Engine.Frame(0.1f);
@@ -395,8 +390,7 @@ public class LevelTests : GameTest
     [Fact]
     public void ClearedScreenSmileyLabelAndOnGuiButtons()
     {
-        Application.LoadLevel(4);
-        Engine.Frame(0.1f);
+        Enter(4);
         sceneManager.totalLvlStars[4] = 9;
         sceneManager.starsCollected = 9;
         GameObject happy = Make<FE_LevelClearedSmiley>("Smiley").gameObject;
@@ -413,18 +407,15 @@ public class LevelTests : GameTest
         Object.DontDestroyOnLoad(new GameObject("MusicManager(Clone)"));
         Make<FE_LevelClearedManager_OLD>("Cleared");
         Assert.Equal(8, PlayerPrefsX.GetIntArray("prevBestCollStars", 0, 73)[4]);
-        GUI.Click(new Vector2(512, 500));
-        Engine.Frame(0.1f);
+        ClickGui(512, 500);
         Assert.Contains(GUI.drawn, d => d.text == "Level: 4 Cleared!");
         Assert.Equal(0, sceneManager.starsCollLevel[4]);
         Assert.Equal(2, Count("LoadLevel AEJ_World1_Level4"));
         Make<FE_LevelClearedManager_OLD>("Cleared");
-        GUI.Click(new Vector2(819, 500));
-        Engine.Frame(0.1f);
+        ClickGui(819, 500);
         Assert.Equal("AEJ_World1_Level5", Application.loadedLevelName);
         Make<FE_LevelClearedManager_OLD>("Cleared");
-        GUI.Click(new Vector2(204, 500));
-        Engine.Frame(0.1f);
+        ClickGui(204, 500);
         Assert.Equal("FE_LevelChoose", Application.loadedLevelName);
         Assert.False(GameObject.Find("MusicManager(Clone)"));
     }
@@ -432,8 +423,7 @@ public class LevelTests : GameTest
     [Fact]
     public void PauseMapNextMenuAndWorldButtons()
     {
-        Application.LoadLevel(7);
-        Engine.Frame(0.1f);
+        Enter(7);
         GameObject menu = new GameObject("MenuPause");
         menu.SetActive(false);
         var pause = Make<FE_IG_PauseBut>("Pause", p => p.menuPause = menu);
@@ -471,8 +461,7 @@ public class LevelTests : GameTest
     [Fact]
     public void ColliderClicksLoadTheMenuOrTheNextLevelAndThePauseCameraStaysInBounds()
     {
-        Application.LoadLevel(3);
-        Engine.Frame(0.1f);
+        Enter(3);
         At("Camera", new Vector3(0, 0, -10), typeof(Camera)).tag = "MainCamera";
         Make<guiLoadNextLevel>(At("Next", new Vector3(5, 0, 0), typeof(BoxCollider)));
         Make<guiLoadMenu>(At("Logo", Vector3.zero, typeof(BoxCollider)));
