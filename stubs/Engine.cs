@@ -116,12 +116,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Behaviours(bool started)
         {
-            var list = new List<MonoBehaviour>();
-            foreach (GameObject g in objects.ToArray())
-                if (g.activeInHierarchy)
-                    foreach (Component c in g.components)
-                        if (c is MonoBehaviour mb && mb.enabled && mb.awoken && mb.started == started) list.Add(mb);
-            return list;
+            return Live<MonoBehaviour>().FindAll(mb => mb.enabled && mb.awoken && mb.started == started);
         }
 
         static List<T> Live<T>() where T : Component
