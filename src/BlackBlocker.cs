@@ -84,8 +84,8 @@ public class BlackBlocker : UnityEngine.MonoBehaviour
         // object named MusicManager.
         if((levelLoad == "FE_Title"))
         {
-            StartCoroutine_Auto(((MusicManager)(object) musicManage.GetComponent(typeof(MusicManager)))
-                .FadeAudio(0.5f, Fade.Out));
+            ((MusicManager)(object) musicManage.GetComponent(typeof(MusicManager))).StartCoroutine_Auto(
+                ((MusicManager)(object) musicManage.GetComponent(typeof(MusicManager))).FadeAudio(0.5f, Fade.Out));
             ((MusicManager)(object) musicManage.GetComponent(typeof(MusicManager))).musicNum = levelMusic;
             Application.LoadLevel(levelLoad);
         }

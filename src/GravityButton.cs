@@ -37,10 +37,9 @@ public class GravityButton : MonoBehaviour
         if (GravityManager.gravityOn == false)
         {
             AudioSource.PlayClipAtPoint(gravOnAudio, transform.position, 1);
-            // Crate texture is the reverse of the icons: gravity on shows the off crate texture.
             for (int i = 0; i < gravCrates.Length; i++)
                 if (gravCrates[i] != null)
-                    gravCrates[i].renderer.material.mainTexture = gravCrateTextureOff;
+                    gravCrates[i].renderer.material.mainTexture = gravCrateTextureOn;
 
             for (int i = 0; i < gravIcons.Length; i++)
                 gravIcons[i].renderer.material.mainTexture = gravTextureOn;
@@ -69,7 +68,7 @@ public class GravityButton : MonoBehaviour
             AudioSource.PlayClipAtPoint(gravOffAudio, transform.position, 1);
             for (int i = 0; i < gravCrates.Length; i++)
                 if (gravCrates[i] != null)
-                    gravCrates[i].renderer.material.mainTexture = gravCrateTextureOn;
+                    gravCrates[i].renderer.material.mainTexture = gravCrateTextureOff;
 
             for (int i = 0; i < gravIcons.Length; i++)
                 gravIcons[i].renderer.material.mainTexture = gravTextureOff;

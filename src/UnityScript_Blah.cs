@@ -453,7 +453,7 @@ public class FE_TouchStoryTitle : MonoBehaviour
 	public virtual void OnClick()
 	{
 		// The fade starts and the music number is set before the scene load is requested.
-		StartCoroutine(((MusicManager)musicManage.GetComponent(typeof(MusicManager))).FadeAudio(0.5f, Fade.Out));
+		((MusicManager)musicManage.GetComponent(typeof(MusicManager))).StartCoroutine(((MusicManager)musicManage.GetComponent(typeof(MusicManager))).FadeAudio(0.5f, Fade.Out));
 		((MusicManager)musicManage.GetComponent(typeof(MusicManager))).musicNum = levelMusic;
 		Application.LoadLevel(lvlLoad);
 	}
@@ -509,7 +509,7 @@ public class FE_WS_WorldStars : MonoBehaviour
 		else if (worldNum == 3)
 		{
 			int counter = 49;
-			int limit = 58;
+			int limit = 73;
 			for (; counter < limit; counter++)
 			{
 				total += sceneManager.totalLvlStars[counter];

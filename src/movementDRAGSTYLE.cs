@@ -26,7 +26,9 @@ public class movementDRAGSTYLE : MonoBehaviour
 	
 	public virtual  void  FixedUpdate ()
 	{
-
+		// Front view raycast - something within 2.5 ahead blocks the push into the screen
+		RaycastHit hit;
+		spinIntoScreen = !Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, 2.5f);
 		
 		if (Input.GetButton ("Fire1")) 
 		{ 

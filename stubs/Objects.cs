@@ -276,7 +276,12 @@ namespace UnityEngine
         public void Translate(Vector3 translation) { position += rotation * translation; }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
         public void Rotate(Vector3 eulerAngles) { localRotation = localRotation * Quaternion.Euler(eulerAngles); }
-        public void LookAt(Transform target) { rotation = Quaternion.LookRotation(target.position - position); }
+        /// <summary>Does nothing for a null or destroyed target, as the engine does.</summary>
+        public void LookAt(Transform target)
+        {
+            if (target == null) return;
+            rotation = Quaternion.LookRotation(target.position - position);
+        }
         public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 
         /// <summary>Finds a child by name, or by a path of names split by '/'.</summary>

@@ -172,9 +172,10 @@ public class FrontEndTests : GameTest
         Assert.Equal(0, up.transform.position.y);
         Assert.False(slide.activeBool);
 
-        var music = Make<MusicManager>("MusicManager", m => m.music = new[] { Clip("calm"), Clip("story", 100) }, typeof(AudioSource));
+        var music = Make<MusicManager>("MusicManager", m => { m.fadeTime = 1; m.music = new[] { Clip("calm"), Clip("story", 100) }; }, typeof(AudioSource));
         var story = Make<FE_TouchStoryTitle>("Story", s => { s.lvlLoad = "FE_WorldChooseNGUI"; s.levelMusic = 1; });
-        Engine.Frame(0.1f);
+        Run(1.2f);
+        Assert.Equal(1, music.audio.volume);
         story.gameObject.SendMessage("OnClick");
         Assert.Equal(1, music.musicNum);
         Assert.Equal("FE_WorldChooseNGUI", Application.loadedLevelName);
@@ -191,7 +192,7 @@ public class FrontEndTests : GameTest
     public void MusicToggleAndBlackBlockerHandTheMusicOn()
     {
         PlayerPrefs.SetFloat("musicOnOff", 0.3f);
-        var music = Make<MusicManager>("MusicManager", m => m.music = new[] { Clip("calm"), Clip("title") }, typeof(AudioSource));
+        var music = Make<MusicManager>("MusicManager", m => { m.fadeTime = 1; m.music = new[] { Clip("calm"), Clip("title") }; }, typeof(AudioSource));
         GameObject on = At("On", Vector3.zero), off = At("Off", Vector3.zero);
         var toggle = Make<FE_MusicOnOff>("Toggle", t => { t.musicOnImage = on; t.musicOffImage = off; });
         Engine.Frame(0.01f);
@@ -213,7 +214,8 @@ public class FrontEndTests : GameTest
         Assert.Equal("", Application.loadedLevelName);
         Run(1.5f);
         Assert.Equal("FE_Title", Application.loadedLevelName);
-        Assert.Equal(1, music.musicNum);
+        Run(1);
+        Assert.Equal("title", music.audio.clip.name);
     }
 
     [Fact]
@@ -272,7 +274,7 @@ public class FrontEndTests : GameTest
         Assert.True(cover6.active);
         Assert.Equal("2", total1.GetComponent<UILabel>().text);
         Assert.Equal("5", total2.GetComponent<UILabel>().text);
-        Assert.Equal("9", world3.GetComponent<UILabel>().text);
+        Assert.Equal("24", world3.GetComponent<UILabel>().text);
         Assert.False(lock2);
         Assert.True(lock3);
         Assert.Equal(1, Count("LoadLevelAdditive Tutorial1"));

@@ -248,6 +248,27 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void DragRobotJoltsIntoTheScreenOnlyWhenNothingIsAhead()
+    {
+        GameObject robot = Obj("robot", typeof(Rigidbody));
+        robot.rigidbody.useGravity = false;
+        var drag = Make<movementDRAGSTYLE>(robot, d => d.RobotAnim = Animated("RobotAnim", "RoboTransform1"));
+        GameObject wall = At("Wall", new Vector3(0, 0, 2), typeof(BoxCollider));
+        Input.SetKey("a", true);
+        Engine.Frame(0.1f);
+        Assert.Equal(0, robot.rigidbody.velocity.z);
+        Assert.True(drag.RobotAnim.animation.isPlaying);
+
+        Object.Destroy(wall);
+        Run(0.6f, 0.1f);
+        Input.SetKey("a", false);
+        Engine.Frame(0.1f);
+        Input.SetKey("a", true);
+        Engine.Frame(0.1f);
+        Assert.True(robot.rigidbody.velocity.z > 100);
+    }
+
+    [Fact]
     public void WaterSlowsTheRobotAndHardHitsHurtWithOneBumpAtATime()
     {
         Movement m = Robot();

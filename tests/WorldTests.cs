@@ -132,6 +132,16 @@ public class WorldTests : GameTest
     }
 
     [Fact]
+    public void ArrowWithoutAPlatformEndLetsTheLaterFramesRun()
+    {
+        Make<ArrowLookAt>("Arrow");
+        var pan = Make<cameraSidePan>("SideCam", p => p.target = At("Target", new Vector3(10, 0, 0)).transform);
+        Assert.Throws<System.NullReferenceException>(() => Engine.Frame(0.1f));
+        Run(1, 0.1f);
+        Assert.True(pan.transform.position.x > 1);
+    }
+
+    [Fact]
     public void MoversFollowTheirPathsTheBallIsDraggedAndTheSpawnerBringsTheRobot()
     {
         GameObject flyer = Obj("Flyer");
