@@ -20,7 +20,9 @@ public class buttonSceneRotatorLeft : MonoBehaviour {
 	//realistically, this script needs to be on each scripted Pad in the game
 	public void Awake(){
 		left90=true;
-		scriptRotateRight=(buttonSceneRotatorRight)GetComponent(typeof(buttonSceneRotatorRight));
+		// This assigns a local variable that hides the field, so the field keeps whatever the
+		// Inspector set; the pairing must be wired there.
+		buttonSceneRotatorRight scriptRotateRight=(buttonSceneRotatorRight)GetComponent(typeof(buttonSceneRotatorRight));
 	}
 	//this changes the left or right script interactions of all the scene rotators in the game
 	//the scene rotator script is a damping system similar to the camera rotation pick-up script but it is referance-less

@@ -19,7 +19,8 @@ public class buttonSceneRotatorRight : MonoBehaviour {
 	//realistically, this script needs to be on each scripted Pad in the game
 	public void Awake(){
 		right90=true;
-		scriptRotateLeft=(buttonSceneRotatorLeft)GetComponent(typeof(buttonSceneRotatorLeft));
+		// Local variable hiding the field; the field's pairing comes from the Inspector only.
+		buttonSceneRotatorLeft scriptRotateLeft=(buttonSceneRotatorLeft)GetComponent(typeof(buttonSceneRotatorLeft));
 	}
 	//this changes the left or right script interactions of all the scene rotators in the game
 	//the scene rotator script is a damping system similar to the camera rotation pick-up script but it is referance-less

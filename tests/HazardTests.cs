@@ -348,21 +348,32 @@ public class HazardTests : GameTest
     }
 
     [Fact]
-    public void ScenePadFindsItsPairAndKeepsBothInStep()
+    public void ScenePadsCycleTheirTurnsAndKeepThePairInStep()
     {
         Movement m = Robot();
-        GameObject world = Animated("World", "WorldRotateLeft90", "WorldRotateRight90");
-        GameObject pad = Obj("Pad");
-        var left = pad.AddComponent<buttonSceneRotatorLeft>();
-        var right = pad.AddComponent<buttonSceneRotatorRight>();
+        GameObject world = Animated("World", "WorldRotateLeft90", "WorldRotateLeft180", "WorldRotateLeft270", "WorldRotateLeft360",
+            "WorldRotateRight360");
+        GameObject leftPad = Obj("Left"), rightPad = Obj("Right");
+        var left = leftPad.AddComponent<buttonSceneRotatorLeft>();
+        var right = rightPad.AddComponent<buttonSceneRotatorRight>();
+        left.scriptRotateRight = right;
+        right.scriptRotateLeft = left;
         left.worldRotator = right.worldRotator = world.transform;
         left.robot = right.robot = m.gameObject;
         left.rotSound = right.rotSound = Clip("rotate");
-        pad.SetActive(true);
-        Hit(left, m.gameObject);
-        Assert.True(world.animation["WorldRotateRight90"].enabled);
-        pad.SendMessage("OnCollisionExit", new Collision(m.gameObject));
-        Assert.True(left.left90 && right.right90 && !left.left180 && !right.right360);
-        Assert.Equal(2, Count("Sound rotate"));
+        leftPad.SetActive(true);
+        rightPad.SetActive(true);
+        foreach (int turn in new[] { 90, 180, 270, 360, 90 })
+        {
+            Hit(left, m.gameObject);
+            Assert.True(world.animation["WorldRotateLeft" + turn].enabled);
+            leftPad.SendMessage("OnCollisionExit", new Collision(m.gameObject));
+        }
+        Assert.True(left.left180 && !left.left90 && right.right360 && !right.right90);
+        Hit(right, m.gameObject);
+        Assert.True(world.animation["WorldRotateRight360"].enabled);
+        rightPad.SendMessage("OnCollisionExit", new Collision(m.gameObject));
+        Assert.True(right.right90 && left.left90 && !left.left180);
+        Assert.Equal(6, Count("Sound rotate"));
     }
 }
