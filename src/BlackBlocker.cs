@@ -49,6 +49,11 @@ public class BlackBlocker : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator fadeOutFunc()
     {
         yield return new WaitForSeconds(fadeOutWait);
+        // A step still pending when the fade has turned back to black changes nothing.
+        if((fadeOut is false))
+        {
+            yield break;
+        }
         float tempAlpha = blackBlocker.renderer.material.color.a;
         // Changes alpha by about deltaTime per step, so a full fade takes roughly one second of
         // frames after the wait.

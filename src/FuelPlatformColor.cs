@@ -30,13 +30,12 @@ public class FuelPlatformColor : MonoBehaviour
 		print ("Collided");
         // Measured before topping up, so it is the space the ship had free on arrival.
         float emptyFuel = Movement.shipFuelTotal - Movement.shipFuelCurrent;
-       // The whole pad amount is added to the ship, even past its total and even when the pad is
-       // empty.
-       Movement.shipFuelCurrent += padFuel;
-       if(emptyFuel > 0 && padFuel > 0)
+       // The ship takes the pad's fuel up to its total.
+       Movement.shipFuelCurrent = Mathf.Clamp(Movement.shipFuelCurrent + padFuel, 0, Movement.shipFuelTotal);
+       if(emptyFuel >= 0 && padFuel > 0)
        {
-       // Pad loses only what the ship had free, clamped to 0..20; e.g. pad 20, ship 100 of 110
-       // leaves 10.
+       // Pad loses what the ship had free, clamped to 0..20; e.g. pad 20, ship 100 of 110
+       // leaves 10, and a full ship leaves the pad as it is.
        padFuel -= emptyFuel;
            padFuel = Mathf.Clamp(padFuel, 0, 20);
            print ("Remaining PadFuel = " + padFuel);
@@ -44,7 +43,6 @@ public class FuelPlatformColor : MonoBehaviour
        }
        else
        {
-           // A full ship also empties the pad here.
            padFuel = 0;
            print ("No Pad Fuel remaining");
            tm.text = "No Fuel remaining";

@@ -13,6 +13,7 @@ public class GiantCrateSquash : MonoBehaviour
     public GameObject creamEating;
     public GameObject enemyRig;
     public Material enemySplatMat;
+    private bool breakageStarted;
 
     // Use this for initialization
     void Start()
@@ -27,14 +28,18 @@ public class GiantCrateSquash : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        // Squash sound and animation are skipped if the animation is already running, but breakage
-        // is started on every entry.
+        // Squash sound and animation are skipped if the animation is already running, and breakage
+        // is started on the first entry only.
         if (!cakeSquash.animation.isPlaying)
         {
             AudioSource.PlayClipAtPoint(cakeSquashSFX, transform.position, 1);
             cakeSquash.animation.Play("CakeSquashAnim");
         }
-        StartCoroutine(FullBreakage());
+        if (!breakageStarted)
+        {
+            breakageStarted = true;
+            StartCoroutine(FullBreakage());
+        }
 
     }
 

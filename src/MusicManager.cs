@@ -39,10 +39,11 @@ public class MusicManager : MonoBehaviour {
 			audio.volume = Mathf.Lerp(start, end, i);
 			yield return null;//Wait until next frame!!!
 			// When fading out drops below 0.1 the next clip starts with its own fade in, and this
-			// loop keeps running until i passes 1.
+			// fade out ends.
 			if ((fadeType == Fade.Out) && (audio.volume < 0.1f)) {
 				//fade audio out
 				AudioSwap();
+				yield break;
 			}
 		}
 	}

@@ -66,7 +66,8 @@ public class cameraRotate: MonoBehaviour{
 				// near x 5.
 				Vector3 destination = new Vector3(eventTargets.position.x,eventTargets.position.y,0)-target.position;
 			  	destination *= 0.5f;
-			  	destination = target.position + destination+new Vector3(0,0.5f,eventTargetsArr[tempArrLocation].position.z);
+			  	destination = target.position + destination+new Vector3(0,0.5f,0);
+			  	destination.z = eventTargetsArr[tempArrLocation].position.z;
 				// Doubled smooth time makes the side move slower than the follow move.
 				transform.position = Vector3.SmoothDamp(transform.position, destination, ref velocity, smoothTime*2);
 			} 

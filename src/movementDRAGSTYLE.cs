@@ -11,6 +11,7 @@ public class movementDRAGSTYLE : MonoBehaviour
     public GameObject RobotAnim;
 	public float rotationForce = 25f;
     bool spinIntoScreen;
+    bool transformKey;
 	public float zoomAmount = 0f;
 	
 	public float posAdjust = .01f;
@@ -24,8 +25,17 @@ public class movementDRAGSTYLE : MonoBehaviour
 
 	}
 	
+	// A key press lasts one frame, so it is kept here until the next physics step takes it.
+	public virtual  void  Update ()
+	{
+		if (Input.GetKeyDown (KeyCode.A))
+			transformKey = true;
+	}
+	
 	public virtual  void  FixedUpdate ()
 	{
+		bool keyA = transformKey;
+		transformKey = false;
 		// Front view raycast - something within 2.5 ahead blocks the push into the screen
 		RaycastHit hit;
 		spinIntoScreen = !Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, 2.5f);
@@ -51,7 +61,7 @@ public class movementDRAGSTYLE : MonoBehaviour
   	    if(!RobotAnim.animation.isPlaying)
   	    {
             // Key A or a multi-touch drag triggers; && binds tighter than ||.
-            if(Input.GetKeyDown(KeyCode.A)
+            if(keyA
             || Input.touchCount > 1
             && Input.GetTouch(0).phase == TouchPhase.Moved)            
             {
@@ -75,7 +85,7 @@ public class movementDRAGSTYLE : MonoBehaviour
   	            }
             }
 
-            if (!Input.GetKeyDown(KeyCode.A)) 
+            if (!keyA) 
             {
                 if (Input.touchCount <= 1) 
                 {

@@ -78,6 +78,7 @@ public class FrontEndTests : GameTest
         music.StartCoroutine(music.FadeAudio(0.5f, Fade.Out));
         Run(3);
         Assert.Equal("level", music.audio.clip.name);
+        Assert.Equal(1, Count("Sound level"));
         Assert.True(music.audio.isPlaying);
         Assert.Equal(0.6f, music.audio.volume, 3);
     }

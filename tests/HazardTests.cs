@@ -217,7 +217,9 @@ public class HazardTests : GameTest
         });
         squash.gameObject.SendMessage("OnTriggerEnter", m.collider);
         Assert.True(cake.animation.isPlaying);
-        Run(0.4f, 0.1f);
+        Engine.Frame(0.1f);
+        squash.gameObject.SendMessage("OnTriggerEnter", m.collider);
+        Run(0.3f, 0.1f);
         Assert.False(eater);
         Assert.Equal(new Vector3(0, 20, 0), GameObject.Find("Cream(Clone)").transform.position);
         Assert.True(giant);

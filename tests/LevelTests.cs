@@ -86,6 +86,7 @@ public class LevelTests : GameTest
 
         Input.SetKey("Fire1", false);
         Input.SetKey("a", true);
+        Engine.Frame(0);
         Engine.Frame(0.1f);
         Assert.True(robot.rigidbody.velocity.z < -100);
         Assert.True(drag.RobotAnim.animation.isPlaying);
@@ -255,7 +256,7 @@ public class LevelTests : GameTest
         var drag = Make<movementDRAGSTYLE>(robot, d => d.RobotAnim = Animated("RobotAnim", "RoboTransform1"));
         GameObject wall = At("Wall", new Vector3(0, 0, 2), typeof(BoxCollider));
         Input.SetKey("a", true);
-        Engine.Frame(0.1f);
+        Run(0.2f, 0.1f);
         Assert.Equal(0, robot.rigidbody.velocity.z);
         Assert.True(drag.RobotAnim.animation.isPlaying);
 
@@ -264,7 +265,7 @@ public class LevelTests : GameTest
         Input.SetKey("a", false);
         Engine.Frame(0.1f);
         Input.SetKey("a", true);
-        Engine.Frame(0.1f);
+        Run(0.2f, 0.1f);
         Assert.True(robot.rigidbody.velocity.z > 100);
     }
 

@@ -42,7 +42,7 @@ public class WorldTests : GameTest
         Run(4, 0.1f);
         Assert.True(Near(new Vector3(0, 0.5f, -14), cam.transform.position));
         Assert.True(cam.smooth);
-        robot.transform.position = new Vector3(8, 0, 0);
+        robot.transform.position = new Vector3(8, 0, 2);
         Run(6, 0.1f);
         Assert.True(Near(new Vector3(9, 0.5f, 5), cam.transform.position));
         Assert.False(cam.smooth);
@@ -195,16 +195,18 @@ public class WorldTests : GameTest
         Assert.Equal(1.8f, pulse.light.intensity, 3);
         Assert.Same(lineMaterial, outline.GetComponent<LineRenderer>().material);
         Assert.Equal(Color.blue, full.renderer.material.color);
+        Movement.shipFuelCurrent = 70;
         Hit(full, At("robot", Vector3.zero));
-        Movement.shipFuelCurrent = 90;
         Hit(half, At("robot", Vector3.zero));
+        Hit(half, At("robot", Vector3.zero));
+        Hit(full, At("robot", Vector3.zero));
         star.transform.localScale = new Vector3(0.05f, 0.05f, 1);
         Run(0.5f);
         Assert.Equal("No Fuel remaining", full.tm.text);
         Assert.Equal(Color.black, full.renderer.material.color);
         Assert.Equal("Remaining Fuel = 10.00", half.tm.text);
         Assert.Equal(new Color(1, 1, 0), half.renderer.material.color);
-        Assert.Equal(110, Movement.shipFuelCurrent);
+        Assert.Equal(100, Movement.shipFuelCurrent);
         Assert.False(swoosh);
         Assert.False(blocker);
     }
