@@ -36,11 +36,11 @@ public class BlackBlocker : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        if((fadeOut is true))
+        if(fadeOut)
         {
             StartCoroutine_Auto(fadeOutFunc());
         }
-        if((fadeIn is true))
+        if(fadeIn)
         {
             StartCoroutine_Auto(fadeInFunc());
         }
@@ -50,7 +50,7 @@ public class BlackBlocker : UnityEngine.MonoBehaviour
     {
         yield return new WaitForSeconds(fadeOutWait);
         // A step still pending when the fade has turned back to black changes nothing.
-        if((fadeOut is false))
+        if(!fadeOut)
         {
             yield break;
         }

@@ -47,7 +47,7 @@ public class DoorButtonScript : UnityEngine.MonoBehaviour
         if((spaceship.gameObject.name == "robot"))
         {
             // Disabling the collider keeps the sound and animation to a single play.
-            if((soundTrigger is true))
+            if(soundTrigger)
             {
                 UnityEngine.AudioSource.PlayClipAtPoint(laserLinesAudio, this.transform.position, 1);
                 buttonPressAnim.animation.Play();

@@ -31,14 +31,14 @@ public class DoorOpen : UnityEngine.MonoBehaviour
     {
         this.renderer.material.color = doorCol;
         doorA = this.transform;
-        if((doorDirY is true))
+        if(doorDirY)
         {
             doorFinalPos = (doorA.localPosition.y+doorDistance);
         }
         else
         {
             // The "Z" option moves along local x.
-            if((doorDirZ is true))
+            if(doorDirZ)
             {
                 doorFinalPos = (doorA.localPosition.x+doorDistance);
             }
@@ -51,7 +51,7 @@ public class DoorOpen : UnityEngine.MonoBehaviour
         // zero switches it moves from the start.
         if((numOfSwitches == switchHits))
         {
-            if((doorDirY is true))
+            if(doorDirY)
             {
                 // Moves about one unit per second and then snaps to the target so it does not
                 // overshoot.
@@ -68,7 +68,7 @@ public class DoorOpen : UnityEngine.MonoBehaviour
             }
             else
             {
-                if((doorDirZ is true))
+                if(doorDirZ)
                 {
                     doorA.Translate(Vector3.right * Time.deltaTime);
                     if((doorA.localPosition.x>=doorFinalPos))

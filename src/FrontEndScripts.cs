@@ -526,9 +526,8 @@ public class FE_WorldRedLock : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool activated = true;
 		// The lock is removed once the previous world's last level is unlocked.
-		if (sceneManager.lvlActivated[prevMaxLevel] == activated)
+		if (sceneManager.lvlActivated[prevMaxLevel])
 		{
 			UnityEngine.Object.Destroy(gameObject);
 		}
@@ -757,9 +756,8 @@ public class FE_lvlActiveButtonOff : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool activated = true;
 		// Hides this cover object and its children once the level is unlocked.
-		if (sceneManager.lvlActivated[levelNumberBut] == activated)
+		if (sceneManager.lvlActivated[levelNumberBut])
 		{
 			gameObject.SetActiveRecursively(false);
 		}

@@ -28,7 +28,6 @@ public class GravityButton : MonoBehaviour
 
     public void OnCollisionEnter(Collision ObjPress)
     {
-        bool B = true;
         buttonPressAnim.animation.Play();
         // Disabling the collider blocks repeat presses until this component is removed on exit.
         collider.enabled = false;
@@ -63,7 +62,7 @@ public class GravityButton : MonoBehaviour
         }
 
 
-        else if (GravityManager.gravityOn == B)
+        else if (GravityManager.gravityOn == true)
         {
             AudioSource.PlayClipAtPoint(gravOffAudio, transform.position, 1);
             for (int i = 0; i < gravCrates.Length; i++)

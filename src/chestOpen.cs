@@ -17,9 +17,8 @@ public class chestOpen : MonoBehaviour {
 	bool gemSaveState=true,gemAudioBool=true;
 
 	public void Awake(){
-		bool met=true;
 		gemPos=transform.Find("_GemAnim");//the _GemAnim has to be in the chest structure or this will break
-		if(sceneManager.gemsCollected[gemNumber]==met){
+		if(sceneManager.gemsCollected[gemNumber]==true){
 			// A gem that was already collected leaves the chest opened on load.
 			gemSaveState=false;//if the gem at gemNumber already collected, it stays open(regardless of level reload)
 		}

@@ -19,12 +19,11 @@ public class enemy1 : MonoBehaviour {
 
 	//when the game instantiates the script links the player and the player script; this is a leftover from a chain to the health bar which isnt necessary anymore
 	public void Awake () {
-		bool trueVar=true;
 		robotObj=GameObject.FindWithTag("Player");
 		robotObjScript=(Movement)robotObj.GetComponent(typeof(Movement));
 
 		//this is a check to tell if the kind of spider is the 'Hugo'(larger with altered movements) taking a hollist the entire spider will change
-		if (spiderHuge==trueVar){
+		if (spiderHuge==true){
 			// The "Take 001" clip must exist on the animation for Hugo enemies.
 			animation["Take 001"].speed=1;
 		}
