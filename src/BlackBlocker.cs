@@ -58,11 +58,9 @@ public class BlackBlocker : UnityEngine.MonoBehaviour
         // Changes alpha by about deltaTime per step, so a full fade takes roughly one second of
         // frames after the wait.
         tempAlpha -= Time.deltaTime * 1f;
-        float recoTempAlpha = tempAlpha;
-        UnityEngine.Color oldColor;
-        UnityEngine.Color newTempAlpha = oldColor = blackBlocker.renderer.material.color;
-        newTempAlpha.a = recoTempAlpha;
-        blackBlocker.renderer.material.color = newTempAlpha;
+        UnityEngine.Color tempColor = blackBlocker.renderer.material.color;
+        tempColor.a = tempAlpha;
+        blackBlocker.renderer.material.color = tempColor;
         // Once alpha reaches 0, the fade switches direction and the screen fades back to black.
         if(tempAlpha<=0)
         {
@@ -76,11 +74,9 @@ public class BlackBlocker : UnityEngine.MonoBehaviour
         yield return new WaitForSeconds(fadeInWait);
         float tempAlpha = blackBlocker.renderer.material.color.a;
         tempAlpha += Time.deltaTime * 1f;
-        float recoTempAlpha = tempAlpha;
-        UnityEngine.Color oldColor;
-        UnityEngine.Color newTempAlpha = oldColor = blackBlocker.renderer.material.color;
-        newTempAlpha.a = recoTempAlpha;
-        blackBlocker.renderer.material.color = newTempAlpha;
+        UnityEngine.Color tempColor = blackBlocker.renderer.material.color;
+        tempColor.a = tempAlpha;
+        blackBlocker.renderer.material.color = tempColor;
         // Loads the level once alpha reaches 1. Coroutines that are still pending can call
         // LoadLevel more than once.
         if(tempAlpha>=1)
@@ -89,9 +85,9 @@ public class BlackBlocker : UnityEngine.MonoBehaviour
         // object named MusicManager.
         if((levelLoad == "FE_Title"))
         {
-            ((MusicManager)(object) musicManage.GetComponent(typeof(MusicManager))).StartCoroutine_Auto(
-                ((MusicManager)(object) musicManage.GetComponent(typeof(MusicManager))).FadeAudio(0.5f, Fade.Out));
-            ((MusicManager)(object) musicManage.GetComponent(typeof(MusicManager))).musicNum = levelMusic;
+            ((MusicManager)musicManage.GetComponent(typeof(MusicManager))).StartCoroutine_Auto(
+                ((MusicManager)musicManage.GetComponent(typeof(MusicManager))).FadeAudio(0.5f, Fade.Out));
+            ((MusicManager)musicManage.GetComponent(typeof(MusicManager))).musicNum = levelMusic;
             Application.LoadLevel(levelLoad);
         }
         else

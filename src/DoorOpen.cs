@@ -58,10 +58,8 @@ public class DoorOpen : UnityEngine.MonoBehaviour
                 doorA.Translate(Vector3.up * Time.deltaTime);
                 if((doorA.localPosition.y>=doorFinalPos))
                 {
-                    float recoFinalPos = doorFinalPos;
-                    UnityEngine.Vector3 oldPos;
-                    UnityEngine.Vector3 newFinalPos = oldPos = doorA.localPosition;
-                    newFinalPos.y = recoFinalPos;
+                    UnityEngine.Vector3 newFinalPos = doorA.localPosition;
+                    newFinalPos.y = doorFinalPos;
                     doorA.localPosition = newFinalPos;
                     doorsActive = false;
                 }
@@ -73,10 +71,8 @@ public class DoorOpen : UnityEngine.MonoBehaviour
                     doorA.Translate(Vector3.right * Time.deltaTime);
                     if((doorA.localPosition.x>=doorFinalPos))
                     {
-                        float recoFinalPos = doorFinalPos;
-                        UnityEngine.Vector3 oldPos;
-                        UnityEngine.Vector3 newFinalPos = oldPos = doorA.localPosition;
-                        newFinalPos.x = recoFinalPos;
+                        UnityEngine.Vector3 newFinalPos = doorA.localPosition;
+                        newFinalPos.x = doorFinalPos;
                         doorA.localPosition = newFinalPos;
                         doorsActive = false;
                     }
