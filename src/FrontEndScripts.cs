@@ -24,61 +24,59 @@ public class FE_LevelLoaderManager2 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.contentColor = new Color((float)1, 0.8f, 0.4f);
+		GUI.contentColor = new Color(1f, 0.8f, 0.4f);
 		// Buttons are centred on 20/40/60/80 % of the width, offset by half the 120 px width. The
 		// star counts sit 10 % down.
-		if (GUI.Button(new Rect(screenWidth * 0.2f - 60, (float)(screenHeight * 0), (float)120, (float)40), "Level Twenty One"))
+		if (GUI.Button(new Rect(screenWidth * 0.2f - 60, screenHeight * 0, 120, 40), "Level Twenty One"))
 		{
 			UnityEngine.Object.Instantiate(musicStarter, gameObject.transform.position, gameObject.transform.rotation);
 			Application.LoadLevel("AEJ_World1_Level21");
 		}
-		GUI.Box(new Rect(screenWidth * 0.2f - 60, screenHeight * 0.1f, (float)120, (float)20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Stars: ", sceneManager.starsCollLevel[21]), " / "), "12"));
+		GUI.Box(new Rect(screenWidth * 0.2f - 60, screenHeight * 0.1f, 120, 20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Stars: ", sceneManager.starsCollLevel[21]), " / "), "12"));
 		// The star icon is drawn 4 px left of the button only when the shown maximum is reached
 		// exactly.
 		if (sceneManager.starsCollLevel[21] == 12)
 		{
-			GUI.DrawTexture(new Rect(screenWidth * 0.2f - 64, (float)(screenHeight * 0), (float)32, (float)32), starTex, ScaleMode.ScaleToFit, true);
+			GUI.DrawTexture(new Rect(screenWidth * 0.2f - 64, screenHeight * 0, 32, 32), starTex, ScaleMode.ScaleToFit, true);
 		}
-		if (GUI.Button(new Rect(screenWidth * 0.4f - 60, (float)(screenHeight * 0), (float)120, (float)40), "Level Twenty Two"))
+		if (GUI.Button(new Rect(screenWidth * 0.4f - 60, screenHeight * 0, 120, 40), "Level Twenty Two"))
 		{
 			UnityEngine.Object.Instantiate(musicStarter, gameObject.transform.position, gameObject.transform.rotation);
 			Application.LoadLevel("AEJ_World1_Level22");
 		}
-		GUI.Box(new Rect(screenWidth * 0.4f - 60, screenHeight * 0.1f, (float)120, (float)20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Stars: ", sceneManager.starsCollLevel[22]), " / "), "15"));
+		GUI.Box(new Rect(screenWidth * 0.4f - 60, screenHeight * 0.1f, 120, 20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Stars: ", sceneManager.starsCollLevel[22]), " / "), "15"));
 		if (sceneManager.starsCollLevel[22] == 15)
 		{
-			GUI.DrawTexture(new Rect(screenWidth * 0.4f - 64, (float)(screenHeight * 0), (float)32, (float)32), starTex, ScaleMode.ScaleToFit, true);
+			GUI.DrawTexture(new Rect(screenWidth * 0.4f - 64, screenHeight * 0, 32, 32), starTex, ScaleMode.ScaleToFit, true);
 		}
-		if (GUI.Button(new Rect(screenWidth * 0.6f - 60, (float)(screenHeight * 0), (float)120, (float)40), "Level Twenty Three"))
+		if (GUI.Button(new Rect(screenWidth * 0.6f - 60, screenHeight * 0, 120, 40), "Level Twenty Three"))
 		{
 			UnityEngine.Object.Instantiate(musicStarter, gameObject.transform.position, gameObject.transform.rotation);
 			Application.LoadLevel("AEJ_World1_Level23");
 		}
-		GUI.Box(new Rect(screenWidth * 0.6f - 60, screenHeight * 0.1f, (float)120, (float)20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Stars: ", sceneManager.starsCollLevel[23]), " / "), "7"));
+		GUI.Box(new Rect(screenWidth * 0.6f - 60, screenHeight * 0.1f, 120, 20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Stars: ", sceneManager.starsCollLevel[23]), " / "), "7"));
 		if (sceneManager.starsCollLevel[23] == 7)
 		{
-			GUI.DrawTexture(new Rect(screenWidth * 0.6f - 64, (float)(screenHeight * 0), (float)32, (float)32), starTex, ScaleMode.ScaleToFit, true);
+			GUI.DrawTexture(new Rect(screenWidth * 0.6f - 64, screenHeight * 0, 32, 32), starTex, ScaleMode.ScaleToFit, true);
 		}
-		if (GUI.Button(new Rect(screenWidth * 0.8f - 60, (float)(screenHeight * 0), (float)120, (float)40), "Level Twenty Four"))
+		if (GUI.Button(new Rect(screenWidth * 0.8f - 60, screenHeight * 0, 120, 40), "Level Twenty Four"))
 		{
 			UnityEngine.Object.Instantiate(musicStarter, gameObject.transform.position, gameObject.transform.rotation);
 			Application.LoadLevel("AEJ_World1_Level24");
 		}
-		GUI.Box(new Rect(screenWidth * 0.8f - 60, screenHeight * 0.1f, (float)120, (float)20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Stars: ", sceneManager.starsCollLevel[24]), " / "), "7"));
+		GUI.Box(new Rect(screenWidth * 0.8f - 60, screenHeight * 0.1f, 120, 20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Stars: ", sceneManager.starsCollLevel[24]), " / "), "7"));
 		if (sceneManager.starsCollLevel[24] == 7)
 		{
-			GUI.DrawTexture(new Rect(screenWidth * 0.8f - 64, (float)(screenHeight * 0), (float)32, (float)32), starTex, ScaleMode.ScaleToFit, true);
+			GUI.DrawTexture(new Rect(screenWidth * 0.8f - 64, screenHeight * 0, 32, 32), starTex, ScaleMode.ScaleToFit, true);
 		}
 		GUI.contentColor = Color.red;
-		if (GUI.Button(new Rect((float)0, screenHeight * 0.5f - 120, (float)60, (float)240), "PAGE 1"))
+		if (GUI.Button(new Rect(0, screenHeight * 0.5f - 120, 60, 240), "PAGE 1"))
 		{
 			Application.LoadLevel("FE_LevelChoose");
 		}
-		if (GUI.Button(new Rect((float)(screenWidth - 60), (float)(screenHeight - 60), (float)60, (float)60), "RESET"))
+		if (GUI.Button(new Rect(screenWidth - 60, screenHeight - 60, 60, 60), "RESET"))
 		{
-			int index = 0;
-			int count = sceneManager.starsCollLevel.Length;
-			for (; index < count; index++)
+			for (int index = 0; index < sceneManager.starsCollLevel.Length; index++)
 			{
 				sceneManager.starsCollLevel[index] = 0;
 				sceneManager.prevBestCollStars[index] = 0;
@@ -91,7 +89,7 @@ public class FE_LevelLoaderManager2 : MonoBehaviour
 				}
 			}
 		}
-		if (GUI.Button(new Rect((float)0, (float)(screenHeight - 60), (float)60, (float)60), "QUIT"))
+		if (GUI.Button(new Rect(0, screenHeight - 60, 60, 60), "QUIT"))
 		{
 			Application.Quit();
 		}
@@ -125,7 +123,7 @@ public class FE_LoadWorldButton : MonoBehaviour
 
 	public virtual IEnumerator LoadWorldGUI()
 	{
-		yield return new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2);
 		// The additive load comes second, so FE_EndRotate is layered onto the newly loaded world
 		// scene.
 		Application.LoadLevel(worldNumberBut);
@@ -191,7 +189,7 @@ public class FE_MapCamera : MonoBehaviour
 	public virtual void Update()
 	{
 		// Camera target point: 0.5 above the target and camDistance (default -14) along z.
-		Vector3 pos = target.position + new Vector3((float)0, 0.5f, camDistance);
+		Vector3 pos = target.position + new Vector3(0, 0.5f, camDistance);
 		transform.position = Vector3.SmoothDamp(transform.position, pos, ref velocity, smoothTime);
 		Quaternion rotation = Quaternion.LookRotation(target.position - transform.position);
 		// Turn factor is deltaTime × damping; at 60 fps with damping 6 that is 0.1 of the
@@ -242,11 +240,11 @@ public class FE_MusicOnOff : MonoBehaviour
 			// Sets both the static cap and the live source volume, and saves the choice as 0 or 1
 			// under musicOnOff.
 			MusicManager.maxMusicVolume = 0;
-			((AudioSource)musicManage.GetComponent(typeof(AudioSource))).volume = (float)0;
+			((AudioSource)musicManage.GetComponent(typeof(AudioSource))).volume = 0;
 			musicOnImage.active = false;
 			musicOffImage.active = true;
 			musicEnabled = false;
-			PlayerPrefs.SetFloat("musicOnOff", (float)0);
+			PlayerPrefs.SetFloat("musicOnOff", 0);
 		}
 		else if (!musicEnabled)
 		{
@@ -255,7 +253,7 @@ public class FE_MusicOnOff : MonoBehaviour
 			musicOnImage.active = true;
 			musicOffImage.active = false;
 			musicEnabled = true;
-			PlayerPrefs.SetFloat("musicOnOff", (float)1);
+			PlayerPrefs.SetFloat("musicOnOff", 1);
 		}
 	}
 }
@@ -313,7 +311,7 @@ public class FE_TitleAnimation : MonoBehaviour
 
 	public virtual void TitleFGFunc()
 	{
-		if ((bool)titleFG)
+		if (titleFG)
 		{
 			float tempAlpha = titleFG.renderer.material.color.a;
 			// Fades at 0.7 alpha per second; from alpha 1 the foreground is gone after about 1.43
@@ -333,8 +331,8 @@ public class FE_TitleAnimation : MonoBehaviour
 
 	public virtual IEnumerator TitleBGFunc()
 	{
-		yield return new WaitForSeconds((float)1);
-		if ((bool)titleBG)
+		yield return new WaitForSeconds(1);
+		if (titleBG)
 		{
 			float tempAlpha = titleBG.renderer.material.color.a;
 			// Each coroutine that has waited 1 s takes one frame's worth off alpha, so the
@@ -353,7 +351,7 @@ public class FE_TitleAnimation : MonoBehaviour
 	public virtual IEnumerator TitleShipFunc()
 	{
 		yield return new WaitForSeconds(1.5f);
-		if ((bool)titleShip)
+		if (titleShip)
 		{
 			titleShip.animation.Play();
 			// Many ship coroutines reach this point, one per frame; the flag lets the rocket clip
@@ -370,10 +368,10 @@ public class FE_TitleAnimation : MonoBehaviour
 
 	public virtual IEnumerator TitleLogoFunc()
 	{
-		yield return new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2);
 		// titleBool makes the logo clip start once, even though a new coroutine arrives here every
 		// frame after the first 2 s.
-		if ((bool)titleLogo && titleBool)
+		if (titleLogo && titleBool)
 		{
 			titleLogo.animation.Play();
 			titleBool = false;
@@ -406,8 +404,8 @@ public class FE_TitleTriggerScrollUpDown : MonoBehaviour
 	{
 		if (activeBool)
 		{
-			sliderActiveDown.transform.Translate((float)0, -speed * Time.deltaTime, (float)0);
-			sliderActiveUp.transform.Translate((float)0, speed * Time.deltaTime, (float)0);
+			sliderActiveDown.transform.Translate(0, -speed * Time.deltaTime, 0);
+			sliderActiveUp.transform.Translate(0, speed * Time.deltaTime, 0);
 		}
 	}
 
@@ -418,7 +416,7 @@ public class FE_TitleTriggerScrollUpDown : MonoBehaviour
 		if (!(sliderActiveUp.transform.position.y <= 0))
 		{
 			Vector3 tempPos = sliderActiveUp.transform.position;
-			tempPos.y = (float)0;
+			tempPos.y = 0;
 			sliderActiveUp.transform.position = tempPos;
 			activeBool = false;
 		}
@@ -489,9 +487,7 @@ public class FE_WS_WorldStars : MonoBehaviour
 		{
 			// The per-world index ranges here and in the reset and unlock scripts must match: 1–24
 			// (slot 0 is only touched by resets), 25–48, and 49 upward for world 3.
-			int counter = 1;
-			int limit = 25;
-			for (; counter < limit; counter++)
+			for (int counter = 1; counter < 25; counter++)
 			{
 				// World 1 covers star indices 1 to 24; index 0 is never added.
 				total += sceneManager.totalLvlStars[counter];
@@ -499,18 +495,14 @@ public class FE_WS_WorldStars : MonoBehaviour
 		}
 		else if (worldNum == 2)
 		{
-			int counter = 25;
-			int limit = 49;
-			for (; counter < limit; counter++)
+			for (int counter = 25; counter < 49; counter++)
 			{
 				total += sceneManager.totalLvlStars[counter];
 			}
 		}
 		else if (worldNum == 3)
 		{
-			int counter = 49;
-			int limit = 73;
-			for (; counter < limit; counter++)
+			for (int counter = 49; counter < 73; counter++)
 			{
 				total += sceneManager.totalLvlStars[counter];
 			}
@@ -548,9 +540,7 @@ public class FE_debugOpenAllLevels : MonoBehaviour
 	{
 		// Unlocks slots 0–72 in three world ranges. Each world's first level (1, 25, 49) is set
 		// again, and the array is saved once that world's range ends.
-		int worldOneLevel = 0;
-		int worldOneEnd = 25;
-		for (; worldOneLevel < worldOneEnd; worldOneLevel++)
+		for (int worldOneLevel = 0; worldOneLevel < 25; worldOneLevel++)
 		{
 			sceneManager.lvlActivated[worldOneLevel] = true;
 			if (worldOneLevel == 24)
@@ -559,9 +549,7 @@ public class FE_debugOpenAllLevels : MonoBehaviour
 				PlayerPrefsX.SetBoolArray("lvlActivated", sceneManager.lvlActivated);
 			}
 		}
-		int worldTwoLevel = 25;
-		int worldTwoEnd = 49;
-		for (; worldTwoLevel < worldTwoEnd; worldTwoLevel++)
+		for (int worldTwoLevel = 25; worldTwoLevel < 49; worldTwoLevel++)
 		{
 			sceneManager.lvlActivated[worldTwoLevel] = true;
 			if (worldTwoLevel == 48)
@@ -570,9 +558,7 @@ public class FE_debugOpenAllLevels : MonoBehaviour
 				PlayerPrefsX.SetBoolArray("lvlActivated", sceneManager.lvlActivated);
 			}
 		}
-		int worldThreeLevel = 49;
-		int worldThreeEnd = 73;
-		for (; worldThreeLevel < worldThreeEnd; worldThreeLevel++)
+		for (int worldThreeLevel = 49; worldThreeLevel < 73; worldThreeLevel++)
 		{
 			sceneManager.lvlActivated[worldThreeLevel] = true;
 			if (worldThreeLevel == 72)
@@ -601,9 +587,7 @@ public class FE_debugResetSaveData : MonoBehaviour
 		// Gems and the running star total are cleared for every world, whichever scene this runs
 		// in.
 		sceneManager.totalStarsCollected = 0;
-		int gemIndex = 0;
-		int gemCount = sceneManager.gemsCollected.Length;
-		for (; gemIndex < gemCount; gemIndex++)
+		for (int gemIndex = 0; gemIndex < sceneManager.gemsCollected.Length; gemIndex++)
 		{
 			sceneManager.gemsCollected[gemIndex] = false;
 			PlayerPrefsX.SetBoolArray("gemsCollected", sceneManager.gemsCollected);
@@ -612,9 +596,7 @@ public class FE_debugResetSaveData : MonoBehaviour
 		// unlocks are cleared, and its first level is unlocked again.
 		if (Application.loadedLevelName == "FE_LevelChoose1NGUI" || Application.loadedLevelName == "FE_Title")
 		{
-			int counter = 0;
-			int limit = 25;
-			for (; counter < limit; counter++)
+			for (int counter = 0; counter < 25; counter++)
 			{
 				sceneManager.starsCollLevel[counter] = 0;
 				sceneManager.prevBestCollStars[counter] = 0;
@@ -633,9 +615,7 @@ public class FE_debugResetSaveData : MonoBehaviour
 		}
 		else if (Application.loadedLevelName == "FE_LevelChoose2NGUI" || Application.loadedLevelName == "FE_Title")
 		{
-			int counter = 25;
-			int limit = 49;
-			for (; counter < limit; counter++)
+			for (int counter = 25; counter < 49; counter++)
 			{
 				sceneManager.starsCollLevel[counter] = 0;
 				sceneManager.prevBestCollStars[counter] = 0;
@@ -653,9 +633,7 @@ public class FE_debugResetSaveData : MonoBehaviour
 		}
 		else if (Application.loadedLevelName == "FE_LevelChoose3NGUI" || Application.loadedLevelName == "FE_Title")
 		{
-			int counter = 49;
-			int limit = 73;
-			for (; counter < limit; counter++)
+			for (int counter = 49; counter < 73; counter++)
 			{
 				sceneManager.starsCollLevel[counter] = 0;
 				sceneManager.prevBestCollStars[counter] = 0;
@@ -688,18 +666,14 @@ public class FE_debugResetSaveDataTitle : MonoBehaviour
 	public virtual void OnClick()
 	{
 		sceneManager.totalStarsCollected = 0;
-		int gemIndex = 0;
-		int gemCount = sceneManager.gemsCollected.Length;
-		for (; gemIndex < gemCount; gemIndex++)
+		for (int gemIndex = 0; gemIndex < sceneManager.gemsCollected.Length; gemIndex++)
 		{
 			sceneManager.gemsCollected[gemIndex] = false;
 			PlayerPrefsX.SetBoolArray("gemsCollected", sceneManager.gemsCollected);
 		}
-		int counter = 0;
-		int limit = 73;
 		// Clears all 73 slots, then unlocks only level 1 and saves the three arrays and the total
 		// once, on the last slot.
-		for (; counter < limit; counter++)
+		for (int counter = 0; counter < 73; counter++)
 		{
 			sceneManager.starsCollLevel[counter] = 0;
 			sceneManager.prevBestCollStars[counter] = 0;
@@ -787,27 +761,21 @@ public class FE_lvlActiveTotalStarsEarnt : MonoBehaviour
 		// Sums best-ever stars, not current ones. Any other worldNum shows 0.
 		if (worldNum == 1)
 		{
-			int counter = 1;
-			int limit = 25;
-			for (; counter < limit; counter++)
+			for (int counter = 1; counter < 25; counter++)
 			{
 				total += sceneManager.prevBestCollStars[counter];
 			}
 		}
 		else if (worldNum == 2)
 		{
-			int counter = 25;
-			int limit = 49;
-			for (; counter < limit; counter++)
+			for (int counter = 25; counter < 49; counter++)
 			{
 				total += sceneManager.prevBestCollStars[counter];
 			}
 		}
 		else if (worldNum == 3)
 		{
-			int counter = 49;
-			int limit = 73;
-			for (; counter < limit; counter++)
+			for (int counter = 49; counter < 73; counter++)
 			{
 				total += sceneManager.prevBestCollStars[counter];
 			}
