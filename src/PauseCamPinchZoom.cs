@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class PauseCamPinchZoom : MonoBehaviour {
 
-	private float prevFrameResult; 
+	private float storedPinchSpread; 
 	private Vector3 storedCamPosition;
 	private float storedMoveSize; 
 	public float smooth = 10; 
@@ -24,44 +24,37 @@ public class PauseCamPinchZoom : MonoBehaviour {
 	}
 	
 	public void Update () {
-		var touch1 = new Vector2(); 
-		var touch2 = new Vector2(); 
-		var prevFrameDelta = new float(); 
+		float pinchSpread = 0; 
 		
 		//Zoom using pinch touch
 
 		if (Input.touchCount == 1) {	
-			var touchDeltaPosition =new Vector2();
-			touchDeltaPosition = Input.GetTouch (0).deltaPosition; 
+			Vector2 touchDeltaPosition = Input.GetTouch (0).deltaPosition; 
 			// Dividing z by the negative zoomAdjust flips the sign, so the pan moves with the
 			// finger and grows with distance, e.g. z = -60 doubles it against z = -30.
 			this.transform.position = transform.position - (Vector3)((touchDeltaPosition * posAdjust) * (transform.position.z / zoomAdjust)); 
 			
 		} else if (Input.touchCount >= 2){ 
-			touch1 = Input.GetTouch(0).position; 
-			touch2 = Input.GetTouch(1).position; 
-			var touchesPrevPos1 = new Vector2(); 
-			touchesPrevPos1 = touch2 - touch1; 
+			Vector2 touch1 = Input.GetTouch(0).position; 
+			Vector2 touch2 = Input.GetTouch(1).position; 
 			// Squared distance avoids a square root; with fewer than two touches this stays 0, so
 			// releasing a pinch can read as a zoom out.
-			prevFrameDelta = touchesPrevPos1.sqrMagnitude; 
+			pinchSpread = (touch2 - touch1).sqrMagnitude; 
 		} 
 		
 		
 		// Zoom only when the squared spread moves more than 5000 past the last stored value, so
 		// small finger jitter does nothing.
-		if(!(prevFrameDelta <= prevFrameResult + 5000)){ 
-			var zoomup = transform.position.z + zoomAmount; 
+		if(!(pinchSpread <= storedPinchSpread + 5000)){ 
 			var tempPosition = transform.position;
-			tempPosition.z = zoomup; 
+			tempPosition.z += zoomAmount; 
 			transform.position = tempPosition; 
-			prevFrameResult = prevFrameDelta; 
-		}else if (!(prevFrameDelta >= prevFrameResult - 5000)){ 
-			var zoomdown = transform.position.z - zoomAmount; 
+			storedPinchSpread = pinchSpread; 
+		}else if (!(pinchSpread >= storedPinchSpread - 5000)){ 
 			var tempPosition = transform.position;
-			tempPosition.z = zoomdown; 
+			tempPosition.z -= zoomAmount; 
 			transform.position = tempPosition; 
-			prevFrameResult = prevFrameDelta; 
+			storedPinchSpread = pinchSpread; 
 		} 
 		
 		
@@ -71,43 +64,37 @@ public class PauseCamPinchZoom : MonoBehaviour {
 		 // z is kept between the start z and -20 and must run after Update's pan and zoom in the
 		 // same frame.
 		 if (!(transform.position.z >= storedCamPosition.z)){ 
-			var minDistance = storedCamPosition.z; 
 			var tempPosition = transform.position;
-			tempPosition.z = minDistance; 
+			tempPosition.z = storedCamPosition.z; 
 			transform.position = tempPosition;
 		}else if (!(transform.position.z <= -20)){
-			var maxDistance = -20; 
 			var tempPosition = transform.position;
-			tempPosition.z = maxDistance; 
+			tempPosition.z = -20; 
 			transform.position = tempPosition;
 		} 
 		
 		// Each axis is kept within storedMoveSize of the start position.
 		if (!(transform.position.x >= storedCamPosition.x + storedMoveSize)){ 
-			var maxPosX = storedCamPosition.x + storedMoveSize; 
 			var tempPosition = transform.position;
-			tempPosition.x = maxPosX; 
+			tempPosition.x = storedCamPosition.x + storedMoveSize; 
 			transform.position = tempPosition;
 		} 
 		
 		if (!(transform.position.x <= storedCamPosition.x - storedMoveSize)){ 
-			var minPosX = storedCamPosition.x - storedMoveSize; 
 			var tempPosition = transform.position;
-			tempPosition.x = minPosX; 
+			tempPosition.x = storedCamPosition.x - storedMoveSize; 
 			transform.position = tempPosition;
 		} 
 		
 		if (!(transform.position.y >= storedCamPosition.y + storedMoveSize)){ 
-			var maxPosY = storedCamPosition.y + storedMoveSize; 
 			var tempPosition = transform.position;
-			tempPosition.y = maxPosY; 
+			tempPosition.y = storedCamPosition.y + storedMoveSize; 
 			transform.position = tempPosition;
 		} 
 		
 		if (!(transform.position.y <= storedCamPosition.y - storedMoveSize)){ 
-			var minPosY = storedCamPosition.y - storedMoveSize; 
 			var tempPosition = transform.position;
-			tempPosition.y = minPosY; 
+			tempPosition.y = storedCamPosition.y - storedMoveSize; 
 			transform.position = tempPosition;
 		} 
 	}
