@@ -12,14 +12,14 @@ public class FE_IG_starsColl : MonoBehaviour {
   public void Update() {
     ((UILabel)this.gameObject.GetComponent(typeof(UILabel))).text =
       RuntimeServices.op_Addition(sceneManager.starsCollected, string.Empty);
-    TweenScale component = (TweenScale)GetComponent(typeof(TweenScale));
+    TweenScale scaleTween = (TweenScale)GetComponent(typeof(TweenScale));
     // A rise since the last snapshot turns on the scale tween; the label shows the live count
     // either way.
     if (sceneManager.starsCollected > this.starsPrevFrame) {
-      component.enabled = true;
+      scaleTween.enabled = true;
       StartCoroutine(ResetStars());
     } else {
-      component.enabled = false;
+      scaleTween.enabled = false;
     }
   }
 

@@ -347,19 +347,19 @@ public class FE_LevelLoaderManager : MonoBehaviour
 
 		if (GUI.Button(new Rect(screenWidth - 60, screenHeight - 60, 60, 60), "RESET"))
 		{
-			int num = 0;
+			int index = 0;
 			// Clears every slot of the three progress arrays. The other two must be at least as
 			// long as starsCollLevel or this throws part way through.
-			while (num < UnityScript.Lang.Extensions.get_length(sceneManager.starsCollLevel))
+			while (index < UnityScript.Lang.Extensions.get_length(sceneManager.starsCollLevel))
 			{
-				sceneManager.starsCollLevel[num] = 0;
-				sceneManager.prevBestCollStars[num] = 0;
-				sceneManager.lvlActivated[num] = false;
+				sceneManager.starsCollLevel[index] = 0;
+				sceneManager.prevBestCollStars[index] = 0;
+				sceneManager.lvlActivated[index] = false;
 				// Level 1 is unlocked and the arrays are written only on the final pass, after
 				// every slot is cleared. Doing it earlier would let the loop clear level 1 again.
 				// If starsCollLevel is empty, this never runs, so nothing is saved and level 1
 				// stays locked.
-				if (num == sceneManager.starsCollLevel.Length - 1)
+				if (index == sceneManager.starsCollLevel.Length - 1)
 				{
 					sceneManager.lvlActivated[1] = true;
 					// These key strings are the names the data is stored under in PlayerPrefs.
@@ -368,7 +368,7 @@ public class FE_LevelLoaderManager : MonoBehaviour
 					PlayerPrefsX.SetIntArray("prevBestCollStars", sceneManager.prevBestCollStars);
 					PlayerPrefsX.SetBoolArray("lvlActivated", sceneManager.lvlActivated);
 				}
-				num++;
+				index++;
 			}
 		}
 		if (GUI.Button(new Rect(0, screenHeight - 60, 60, 60), "QUIT"))

@@ -242,7 +242,7 @@ public class Movement : MonoBehaviour {
 		
 	}
 
-	public virtual void OnTriggerEnter(Collider coinCollision) {
+	public virtual void OnTriggerEnter(Collider other) {
 		
 		// The happy eyes never replace the ouch eyes while the ouch face is showing.
 		if (eyesOuch.active == false) {
@@ -253,27 +253,27 @@ public class Movement : MonoBehaviour {
 		
 		// Large pills make the robot bigger but lighter, small pills smaller but heavier, and
 		// normal pills reset both.
-		if (coinCollision.tag == "PillLarge") {
+		if (other.tag == "PillLarge") {
 			rigidbody.mass = 0.8f;
 			gameObject.transform.localScale = new Vector3(2,2,2);
 			AudioSource.PlayClipAtPoint(eatCake, transform.position, 1.0f);
-			Destroy (coinCollision.gameObject);
+			Destroy (other.gameObject);
 		}
-		else if (coinCollision.tag == "PillSmall") {
+		else if (other.tag == "PillSmall") {
 			rigidbody.mass = 1.2f;
 			gameObject.transform.localScale = new Vector3(0.5f,0.5f,0.5f);
 			AudioSource.PlayClipAtPoint(drinkBottle, transform.position, 1.0f);
-			Destroy (coinCollision.gameObject);						
+			Destroy (other.gameObject);						
 		}
-		else if (coinCollision.tag == "PillNormal") {
+		else if (other.tag == "PillNormal") {
 			rigidbody.mass = 1.0f;
 			gameObject.transform.localScale = new Vector3(1,1,1);
 			AudioSource.PlayClipAtPoint(eatPill, transform.position, 1.0f);
-			Destroy (coinCollision.gameObject);						
+			Destroy (other.gameObject);						
 		}
 		
 		//waterbody drag reset
-		if (waterBody == true && coinCollision.tag == "WaterBody") {
+		if (waterBody == true && other.tag == "WaterBody") {
 			audio.clip = thrustBubblesAudio;
 			gameObject.rigidbody.drag = 2;
 			gameObject.rigidbody.angularDrag = 10;
@@ -294,9 +294,9 @@ public class Movement : MonoBehaviour {
 		}
 	}
 
-	public virtual void OnCollisionEnter(Collision eyes) {
+	public virtual void OnCollisionEnter(Collision collision) {
 		// The 120 squared-speed threshold means an impact above about 11 units per second.
-		if (eyes.relativeVelocity.sqrMagnitude > 120f) {
+		if (collision.relativeVelocity.sqrMagnitude > 120f) {
 			eyesOuch.active = true;
 			eyesHappy.active = false;
 			eyesStandard.active = false;
@@ -305,7 +305,7 @@ public class Movement : MonoBehaviour {
 		
 		// Bump sound is skipped during the transform animation and against NoBump colliders;
 		// bumpActive limits it to one sound at a time.
-		if (eyes.relativeVelocity.sqrMagnitude > 120f && !RobotAnim.animation["RoboTransform1"].enabled && eyes.collider.tag != "NoBump" && bumpActive == true) {
+		if (collision.relativeVelocity.sqrMagnitude > 120f && !RobotAnim.animation["RoboTransform1"].enabled && collision.collider.tag != "NoBump" && bumpActive == true) {
 			StartCoroutine( BumpAudio() );
 			bumpActive = false;
 		}

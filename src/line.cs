@@ -10,7 +10,7 @@ public class line : MonoBehaviour
 	
 	public Material aMaterial; //keep this public so you can assign it in the editor for this component
 	
-	private LineRenderer jp;
+	private LineRenderer lineRenderer;
 	
 	/// <summary>
 	/// Five points with the last equal to the first close a 3-by-3 square at height .25.
@@ -26,24 +26,24 @@ public class line : MonoBehaviour
 	public virtual  void  Start ()
 	{	
 		
-		jp = (LineRenderer)gameObject.AddComponent(typeof(LineRenderer));
+		lineRenderer = (LineRenderer)gameObject.AddComponent(typeof(LineRenderer));
 		
-		jp.SetWidth(startWidth,endWidth);
+		lineRenderer.SetWidth(startWidth,endWidth);
 		
 		// Vertex count must match the five SetPosition calls in Update.
-		jp.SetVertexCount(5);
+		lineRenderer.SetVertexCount(5);
 		
-		jp.material = aMaterial;
-			jp.renderer.enabled = true;
+		lineRenderer.material = aMaterial;
+			lineRenderer.renderer.enabled = true;
 	}
 	
 	// Update is called once per frame
 public virtual 	void  Update ()
 	{			
-		jp.SetPosition(0, point01);
-		jp.SetPosition(1, point02);
-		jp.SetPosition(2, point03);
-		jp.SetPosition(3, point04);
-		jp.SetPosition(4, point05);
+		lineRenderer.SetPosition(0, point01);
+		lineRenderer.SetPosition(1, point02);
+		lineRenderer.SetPosition(2, point03);
+		lineRenderer.SetPosition(3, point04);
+		lineRenderer.SetPosition(4, point05);
 	}
 }

@@ -8,9 +8,8 @@ public class vertexLightPulse : MonoBehaviour
 
 		public void Update()
 		{
-				var pingpong = Time.time / flashSpeed * 2 * Mathf.PI;
+				var phase = Time.time / flashSpeed * 2 * Mathf.PI;
 				// Intensity swings between 1.8 and 2.2, one full cycle every flashSpeed seconds.
-				var t = Mathf.Cos(pingpong) * 0.2f + 2;
-				light.intensity = t;
+				light.intensity = Mathf.Cos(phase) * 0.2f + 2;
 		}
 }
