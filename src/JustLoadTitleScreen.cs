@@ -110,7 +110,7 @@ public class JustLoadTitleScreen : MonoBehaviour {
 	}
 	
 	public virtual IEnumerator titleFGFunc() {
-		yield return new WaitForSeconds(1f + 1f);
+		yield return new WaitForSeconds(2f);
 		if (titleFG) {
 			var tempAlpha = titleFG.renderer.material.color.a;
 			tempAlpha += Time.deltaTime * 1f;

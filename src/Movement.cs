@@ -379,7 +379,7 @@ public class Movement : MonoBehaviour {
 	//Only 1 audio can be played at a time
 	public virtual IEnumerator BumpAudio() {
 		AudioSource.PlayClipAtPoint(RoboBumpAudio[Random.Range(0, RoboBumpAudio.Length)], transform.position, 1.0f);
-		yield return new WaitForSeconds(0.5f + 0.2f);
+		yield return new WaitForSeconds(0.7f);
 		bumpActive = true;
 	}
 }
