@@ -2,7 +2,6 @@
 // built as a scene builds them (inactive while their fields are filled, then woken).
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -65,11 +64,6 @@ public abstract class GameTest
     protected static T Make<T>(string name, Action<T> fill = null, params Type[] more) where T : Component
     {
         return Make(Obj(name, more), fill);
-    }
-
-    protected static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }
 
     /// <summary>Loads a scene and lets the load take effect, as entering it would.</summary>
