@@ -2,7 +2,6 @@ using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class FE_LevelLoaderManager2 : MonoBehaviour
